@@ -51,6 +51,16 @@ namespace QBQFillLib {
         void ListEmptied();
     }
     
+    [ComEventInterfaceAttribute(typeof(_IQFillEvents), typeof(_IQFillEvents_EventProvider))]
+    [TypeLibTypeAttribute(((short)(16)))]
+    [ComVisibleAttribute(false)]
+    public interface _IQFillEvents_Event {
+        
+        event _IQFillEvents_SelectionChangedEventHandler SelectionChanged;
+        
+        event _IQFillEvents_ListEmptiedEventHandler ListEmptied;
+    }
+    
     public enum QFillListType {
         
         qfListNone = 0,
@@ -146,6 +156,10 @@ namespace QBQFillLib {
                 [In()]
                 [MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)]
                     object newVal);
+        
+        public virtual extern event _IQFillEvents_SelectionChangedEventHandler SelectionChanged;
+        
+        public virtual extern event _IQFillEvents_ListEmptiedEventHandler ListEmptied;
     }
     
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
