@@ -4,7 +4,7 @@ namespace QBQFillLib {
     using System.Runtime.InteropServices;
     
     
-    [TypeLibTypeAttribute(((short)(4160)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     [GuidAttribute("2C769B5A-63B2-11D2-80AA-00805FCDE625")]
     [ComImportAttribute()]
     public interface IQFill {
@@ -27,13 +27,13 @@ namespace QBQFillLib {
     }
     
     [CoClassAttribute(typeof(QFillClass))]
-    [TypeLibTypeAttribute(((short)(2)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]
     [GuidAttribute("2C769B5A-63B2-11D2-80AA-00805FCDE625")]
     [ComImportAttribute()]
     public interface QFill : IQFill, _IQFillEvents_Event {
     }
     
-    [TypeLibTypeAttribute(((short)(4096)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDispatchable)]
     [GuidAttribute("2C769B5D-63B2-11D2-80AA-00805FCDE625")]
     [ComImportAttribute()]
     [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
@@ -52,7 +52,7 @@ namespace QBQFillLib {
     }
     
     [ComEventInterfaceAttribute(typeof(_IQFillEvents), typeof(_IQFillEvents_EventProvider))]
-    [TypeLibTypeAttribute(((short)(16)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FHidden)]
     [ComVisibleAttribute(false)]
     public interface _IQFillEvents_Event {
         
@@ -135,7 +135,7 @@ namespace QBQFillLib {
     }
     
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
-    [TypeLibTypeAttribute(((short)(2)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]
     [ComImportAttribute()]
     [ComSourceInterfaces("QBQFillLib._IQFillEvents\0\0")]
     [GuidAttribute("AB7E94D8-E95D-4058-96F9-4FFABBCDDC54")]
@@ -163,7 +163,7 @@ namespace QBQFillLib {
     }
     
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
-    [TypeLibTypeAttribute(((short)(16)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FHidden)]
     public sealed class _IQFillEvents_SinkHelper : _IQFillEvents {
         
         public _IQFillEvents_SelectionChangedEventHandler m_SelectionChangedDelegate;
