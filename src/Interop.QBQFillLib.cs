@@ -206,26 +206,8 @@ namespace QBQFillLib {
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
         
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
-            System.Guid tmp0 = new System.Guid(new byte[] {
-                        93,
-                        155,
-                        118,
-                        44,
-                        178,
-                        99,
-                        210,
-                        17,
-                        128,
-                        170,
-                        0,
-                        128,
-                        95,
-                        205,
-                        230,
-                        37});
-            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref tmp0, out tmp);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+            System.Guid eventsGuid = typeof(_IQFillEvents).GUID;
+            ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(this.m_wkConnectionPointContainer.Target)).FindConnectionPoint(ref eventsGuid, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
