@@ -245,7 +245,7 @@ namespace QBQFillLib {
                     for (index = 0; (index < cnt); index = (index + 1)) {
                         sinkHelper = ((_IQFillEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if ((sinkHelper.m_SelectionChangedDelegate != null)) {
-                            if ((true == sinkHelper.m_SelectionChangedDelegate.Equals(handler))) {
+                            if (sinkHelper.m_SelectionChangedDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                 if ((cnt == 1)) {
@@ -298,7 +298,7 @@ namespace QBQFillLib {
                     for (index = 0; (index < cnt); index = (index + 1)) {
                         sinkHelper = ((_IQFillEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
                         if ((sinkHelper.m_ListEmptiedDelegate != null)) {
-                            if ((true == sinkHelper.m_ListEmptiedDelegate.Equals(handler))) {
+                            if (sinkHelper.m_ListEmptiedDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                 if ((cnt == 1)) {
